@@ -639,14 +639,14 @@ namespace WindowsApplication34
 			{
 				try
 				{
-					// At index 0 "menos" is left pending and nothing changes.
+					// At index 0 nothing changes, and the request is cleared all the same.
 					if(listBox1.SelectedIndex-1!=-1)
 					{
 						listBox1.SelectedIndex=listBox1.SelectedIndex-1;
 						listBox1_DoubleClick(sender,e);
-						lista="nada";
-						u.lista="nada";
 					}
+					lista="nada";
+					u.lista="nada";
 				}
 				catch
 				{
@@ -735,16 +735,18 @@ namespace WindowsApplication34
 		private void button3_Click(object sender, System.EventArgs e)
 		{
 			
-				// The list is cleared before the dialog, so a cancelled or failed load leaves it
-				// empty.
-				listBox1.Items.Clear();
-				contador=0;
 				openFileDialog1.Filter="Xymphonia list (*.txt)|*.txt";
 				openFileDialog1.DefaultExt=".txt";
-				openFileDialog1.ShowDialog();
+				if(openFileDialog1.ShowDialog()!=DialogResult.OK)
+					return;
 				try
 				{
 				sr=new System.IO.StreamReader(openFileDialog1.FileName);
+				// The list is replaced only once the chosen file is open, so a cancelled or failed
+				// load leaves it as it was.
+				listBox1.Items.Clear();
+				contador=0;
+				nombres=new string[10000];
 				string s;
 				do
 				{
@@ -1118,50 +1120,50 @@ namespace WindowsApplication34
 				System.IO.FileInfo[] mp3=dir.GetFiles("*.mp3");
 				foreach(System.IO.FileInfo file in mp3)
 				{
-					listBox1.Items.Add(file.ToString());
-					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.ToString();
+					listBox1.Items.Add(file.Name);
+					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.Name;
 					contador++;
 				}
 				mp3=dir.GetFiles("*.wav");
 				foreach(System.IO.FileInfo file in mp3)
 				{
-					listBox1.Items.Add(file.ToString());
-					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.ToString();
+					listBox1.Items.Add(file.Name);
+					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.Name;
 					contador++;
 				}
 				mp3=dir.GetFiles("*.ogg");
 				foreach(System.IO.FileInfo file in mp3)
 				{
-					listBox1.Items.Add(file.ToString());
-					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.ToString();
+					listBox1.Items.Add(file.Name);
+					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.Name;
 					contador++;
 				}
 				mp3=dir.GetFiles("*.wma");
 				foreach(System.IO.FileInfo file in mp3)
 				{
-					listBox1.Items.Add(file.ToString());
-					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.ToString();
+					listBox1.Items.Add(file.Name);
+					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.Name;
 					contador++;
 				}
 				mp3=dir.GetFiles("*.wmv");
 				foreach(System.IO.FileInfo file in mp3)
 				{
-					listBox1.Items.Add(file.ToString());
-					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.ToString();
+					listBox1.Items.Add(file.Name);
+					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.Name;
 					contador++;
 				}
 				mp3=dir.GetFiles("*.avi");
 				foreach(System.IO.FileInfo file in mp3)
 				{
-					listBox1.Items.Add(file.ToString());
-					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.ToString();
+					listBox1.Items.Add(file.Name);
+					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.Name;
 					contador++;
 				}
 				mp3=dir.GetFiles("*.mpg");
 				foreach(System.IO.FileInfo file in mp3)
 				{
-					listBox1.Items.Add(file.ToString());
-					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.ToString();
+					listBox1.Items.Add(file.Name);
+					nombres[contador]=folderBrowserDialog1.SelectedPath + "\\" + file.Name;
 					contador++;
 				}
 
