@@ -422,11 +422,13 @@ namespace WindowsApplication34
 		{
 			// Base handling runs first so m.Result holds the real hit-test answer; a hit on the
 			// client area is then reported as the caption, so the borderless window can be dragged
-			// from any empty point. The player window is activated on every hit test as well.
+			// from any empty point. The player window is activated as well while this window is not
+			// the active one, so the keyboard focus stays here once it is.
 			if(m.Msg==WM_NCHITEST)
 			{
 				base.WndProc(ref m);
-				u.Activate();
+				if(ActiveForm!=this)
+					u.Activate();
 				// Only HTCLIENT is replaced; other answers, such as those for child controls, pass
 				// through unchanged.
 				if(m.Result.ToInt32()==HTCLIENT)
@@ -709,7 +711,8 @@ namespace WindowsApplication34
 	
 			saveFileDialog1.Filter="Xymphonia list (*.txt)|*.txt";
 			saveFileDialog1.DefaultExt=".txt";
-			saveFileDialog1.ShowDialog();
+			if(saveFileDialog1.ShowDialog()!=DialogResult.OK)
+				return;
 			try
 			{
 			// The list is written in the same one-path-per-line form that Load list and the
@@ -750,14 +753,15 @@ namespace WindowsApplication34
 				string s;
 				do
 				{
+					// The list ends at an empty line or at the end of the file.
 					s=sr.ReadLine();
-					if(s!="")
+					if(s!=null && s!="")
 					{
 						listBox1.Items.Add(s.Substring(s.LastIndexOf('\\')+1));
 						nombres[contador]=s;
 						contador++;
 					}
-				}while(s!="");
+				}while(s!=null && s!="");
 				sr.Close();
 				}catch{}
 		}
@@ -833,14 +837,17 @@ namespace WindowsApplication34
 			if(label2.Text=="Running")
 			{
 				u.h.Stop();
+				// The label follows the stop, so the video disposed here is not stopped again.
+				label2.Text=u.h.State.ToString();
 				u.h.Dispose();
 			}
 			try
 			{
 			// The type is taken from the last three characters of the shown name, for example
-			// "song.mp3" gives "mp3" and "clip.mpeg" gives "epg".
+			// "song.mp3" gives "mp3" and "clip.mpeg" gives "epg". With no entry selected it is
+			// cleared, so the previous type plays nothing.
 			tipo=listBox1.SelectedItem.ToString().Substring(listBox1.SelectedItem.ToString().Length-3);
-			}catch{}
+			}catch{tipo="";}
 			//Si estas registrado los ejecutables de audio efectuaran
 			if((tipo=="wav")||(tipo=="mp3")||(tipo=="wma")||(tipo=="ogg"))
 			{
@@ -979,8 +986,8 @@ namespace WindowsApplication34
 			//Comprueba si se esta reproduciendo un video
 			if(u.estado==2)
 			{
-				//Comprueba si se termino de rpoducir el video
-				if(u.h.CurrentPosition==u.h.Duration)
+				//Comprueba si se termino de rpoducir el video en modo normal
+				if(modo==1 && u.h.CurrentPosition==u.h.Duration)
 				{
 					//Desanda el video
 					u.h.Stop();

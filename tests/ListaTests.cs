@@ -73,6 +73,32 @@ namespace WindowsApplication34.Tests
 			Assert.Equal(1,u.playlist);
 			Assert.Same(u.t.panel1,u.h.Owner);
 			Assert.Equal("Running",u.h.State.ToString());
+			//Tras el video, dos pistas seguidas: el video ya liberado no se detiene otra vez
+			Lista.SelectedIndex=0;
+			Evento(f2,"listBox1_DoubleClick");
+			Evento(f2,"listBox1_DoubleClick");
+			Assert.Equal("Running",u.x.State.ToString());
+			//Enter sin entrada seleccionada no toma el tipo de la anterior
+			Lista.SelectedIndex=-1;
+			Evento(f2,"listBox1_KeyDown",new KeyEventArgs(Keys.Return));
+			Assert.Equal(1,u.estado);
+		}
+
+		[Fact]
+		public void CancelarGuardarListaNoSobrescribeLaAnterior()
+		{
+			Abrir("",Wav("a.wav",1));
+			string anterior=Path.Combine(carpeta,"anterior.txt");
+			File.WriteAllText(anterior,"previo");
+			((SaveFileDialog)Campo(f2,"saveFileDialog1")).FileName=anterior;
+			//Cierra el diálogo (y un aviso, si lo hay) en cuanto aparece, como Cancelar
+			int abiertos=Application.OpenForms.Count;
+			Timer cerrar=new Timer{Interval=200};
+			cerrar.Tick+=delegate{ if(Application.OpenForms.Count>abiertos) Application.OpenForms[abiertos].Close(); };
+			cerrar.Start();
+			Evento(f2,"button2_Click_1");
+			cerrar.Dispose();
+			Assert.Equal("previo",File.ReadAllText(anterior));
 		}
 
 		[Fact]

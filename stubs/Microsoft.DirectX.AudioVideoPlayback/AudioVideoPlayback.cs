@@ -1,7 +1,8 @@
 // Stand-in de Microsoft.DirectX.AudioVideoPlayback (Managed DirectX, solo Windows; ningún
 // registro lo sirve). Hace las veces del dispositivo de reproducción y del renderizador: no suena
 // ni dibuja nada. La duración es la del propio archivo, leída con TagLibSharp, y la posición corre
-// con el reloj mientras reproduce y se detiene exactamente en la duración.
+// con el reloj mientras reproduce y se detiene exactamente en la duración. Una vez liberado, Play,
+// Pause y Stop lanzan ObjectDisposedException.
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
@@ -25,6 +26,7 @@ namespace Microsoft.DirectX.AudioVideoPlayback
 		//Reloj de la reproducción
 		private Stopwatch reloj=new Stopwatch();
 		private PlaybackState estado=PlaybackState.Stopped;
+		private bool liberado=false;
 		//Abre el archivo; uno que falta o no se puede leer lanza una excepción
 		protected Playback(string fileName)
 		{
@@ -54,11 +56,13 @@ namespace Microsoft.DirectX.AudioVideoPlayback
 		}
 		public void Play()
 		{
+			Usable();
 			reloj.Start();
 			estado=PlaybackState.Running;
 		}
 		public void Pause()
 		{
+			Usable();
 			inicio=CurrentPosition;
 			reloj.Reset();
 			estado=PlaybackState.Paused;
@@ -66,13 +70,21 @@ namespace Microsoft.DirectX.AudioVideoPlayback
 		//Detiene y regresa al principio
 		public void Stop()
 		{
+			Usable();
 			inicio=0;
 			reloj.Reset();
 			estado=PlaybackState.Stopped;
 		}
 		public void Dispose()
 		{
-			Stop();
+			if(!liberado)
+				Stop();
+			liberado=true;
+		}
+		private void Usable()
+		{
+			if(liberado)
+				throw new ObjectDisposedException(GetType().Name);
 		}
 	}
 	public class Audio : Playback
