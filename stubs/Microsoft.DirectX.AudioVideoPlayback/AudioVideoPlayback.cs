@@ -81,6 +81,7 @@ namespace Microsoft.DirectX.AudioVideoPlayback
 				Stop();
 			liberado=true;
 		}
+		//Lanza ObjectDisposedException si ya se liberó
 		private void Usable()
 		{
 			if(liberado)
