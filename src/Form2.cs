@@ -12,13 +12,13 @@ namespace WindowsApplication34
 {
 	public class Form2 : System.Windows.Forms.Form
 	{  
-	    private const int WM_NCHITEST = 0x84;
+	    private const int WM_NCHITTEST = 0x84;
 	    private const int HTCLIENT = 0x1;
 	    private const int HTCAPTION = 0x2;
 		//Contenedor de componentes del diseñador
 		private System.ComponentModel.IContainer components = null;
 		//Registros de otras clases
-		//Registro de texto de setttings.txt
+		//Registro de texto de settings.txt
 		System.IO.StreamReader sr=new System.IO.StreamReader(Application.StartupPath + "/settings.txt");
 		//Registro de la clase del reproductor
 		private Form1 u=new Form1();
@@ -424,7 +424,7 @@ namespace WindowsApplication34
 			// client area is then reported as the caption, so the borderless window can be dragged
 			// from any empty point. The player window is activated as well while this window is not
 			// the active one, so the keyboard focus stays here once it is.
-			if(m.Msg==WM_NCHITEST)
+			if(m.Msg==WM_NCHITTEST)
 			{
 				base.WndProc(ref m);
 				if(ActiveForm!=this)
