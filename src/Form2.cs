@@ -21,7 +21,7 @@ namespace WindowsApplication34
 		//Registro de texto de settings.txt
 		System.IO.StreamReader sr=new System.IO.StreamReader(Application.StartupPath + "/settings.txt");
 		//Registro de la clase del reproductor
-		private Form1 u=new Form1();
+		private Form1 reproductor=new Form1();
 		//Dirección del archivo abierto
 		public string archivo="";
 		//Estado del reproductor: 0 (Nada abierto), 1(Reproduciendo mp3 o abierto), 2(Reproduciendo video o archivo)
@@ -108,7 +108,7 @@ namespace WindowsApplication34
 			// The reader opened with the field is closed at once; Form2_Load opens settings.txt
 			// again itself.
 			sr.Close();
-			u.Show();
+			reproductor.Show();
 		}
 		//Liberación de componentes
 		protected override void Dispose(bool disposing)
@@ -428,7 +428,7 @@ namespace WindowsApplication34
 			{
 				base.WndProc(ref m);
 				if(ActiveForm!=this)
-					u.Activate();
+					reproductor.Activate();
 				// Only HTCLIENT is replaced; other answers, such as those for child controls, pass
 				// through unchanged.
 				if(m.Result.ToInt32()==HTCLIENT)
@@ -441,7 +441,7 @@ namespace WindowsApplication34
 		private void listBox1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(listBox1.SelectedIndex!=-1)
-			u.nombrex=nombres[listBox1.SelectedIndex];
+			reproductor.nombrex=nombres[listBox1.SelectedIndex];
 		}
 		//Envíar canción
 		private void listBox1_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
@@ -478,8 +478,8 @@ namespace WindowsApplication34
 			f7.Show();
 			f7.Visible=false;
 			int m=0;
-			string u=Application.StartupPath + "/Xymphonia skins/xymphonia silver.jpg";
-			string p=Application.StartupPath + "/Xymphonia skins/xymphonia silver general.jpg";
+			string imagenReproductor=Application.StartupPath + "/Xymphonia skins/xymphonia silver.jpg";
+			string fondoLista=Application.StartupPath + "/Xymphonia skins/xymphonia silver general.jpg";
 			string q1="1",q2="1",q3="1",q4="255",q5="255",q6="255",q7="1",q8="1",q9="1",q10="1";
 			string s;
 			try
@@ -541,18 +541,18 @@ namespace WindowsApplication34
 					}
 					if(s!="" && s.Substring(0,1)=="1" & s.Contains("\\"))
 					{
-						p=s.Substring(1,s.Length-1);
+						fondoLista=s.Substring(1,s.Length-1);
 						m++;
 					}
 					if(s!="" && s.Substring(0,1)=="0")
 					{
-						u=s.Substring(1,s.Length-1);
+						imagenReproductor=s.Substring(1,s.Length-1);
 						m++;
 					}
 					// Background and colours are reapplied after every line, so the values in
 					// force after the last line read are the ones kept. q1-q3 give the button back
 					// colour and q4-q6 the fore colour, each as a 0-255 channel.
-					BackgroundImage=Image.FromFile(p);
+					BackgroundImage=Image.FromFile(fondoLista);
 					button1.ForeColor=Color.FromArgb(int.Parse(q4),int.Parse(q5),int.Parse(q6));
 					button2.ForeColor=Color.FromArgb(int.Parse(q4),int.Parse(q5),int.Parse(q6));
 					button3.ForeColor=Color.FromArgb(int.Parse(q4),int.Parse(q5),int.Parse(q6));
@@ -619,7 +619,7 @@ namespace WindowsApplication34
 			// The player asks for a track change by setting lista to "mas" (next) or "menos"
 			// (previous). This 10 ms poll handles it and resets both copies to "nada" so it runs
 			// once. Going past the end throws, and the catch still clears the request.
-			lista=u.lista;
+			lista=reproductor.lista;
 			//Escucha if de listasys
 			if(lista=="mas")
 			{
@@ -628,12 +628,12 @@ namespace WindowsApplication34
 					listBox1.SelectedIndex=listBox1.SelectedIndex+1;
 					listBox1_DoubleClick(sender,e);
 					lista="nada";
-					u.lista="nada";
+					reproductor.lista="nada";
 				}
 				catch
 				{
 					lista="nada";
-					u.lista="nada";
+					reproductor.lista="nada";
 				}
 			}
 			//Escucha if de listasys
@@ -648,12 +648,12 @@ namespace WindowsApplication34
 						listBox1_DoubleClick(sender,e);
 					}
 					lista="nada";
-					u.lista="nada";
+					reproductor.lista="nada";
 				}
 				catch
 				{
 					lista="nada";
-					u.lista="nada";
+					reproductor.lista="nada";
 				}
 			}
 			//afecta docking mode
@@ -661,8 +661,8 @@ namespace WindowsApplication34
 			{
 				// While docked the window follows the player's left edge and sits directly below
 				// it.
-				Left=u.Left;
-				Top=u.Top+u.Height;
+				Left=reproductor.Left;
+				Top=reproductor.Top+reproductor.Height;
 			}
 		}
 		private void button2_Click(object sender, System.EventArgs e)
@@ -678,12 +678,12 @@ namespace WindowsApplication34
 				// The two docking flags are always set opposite, so only one of the windows
 				// follows the other.
 				docking=1;
-				u.docking=0;
+				reproductor.docking=0;
 			}
 			else
 			{
 				docking=0;
-				u.docking=1;
+				reproductor.docking=1;
 			}
 		}
 
@@ -695,7 +695,7 @@ namespace WindowsApplication34
 		private void timer3_Tick(object sender, System.EventArgs e)
 		{
 			//Compruba si se cerró el reproductor
-			if(u.IsDisposed==true)
+			if(reproductor.IsDisposed==true)
 			{
 				Application.Exit();
 			}
@@ -831,15 +831,15 @@ namespace WindowsApplication34
 			{
 				try
 				{
-				u.x.Stop();
+				reproductor.x.Stop();
 				}catch{}
 			}
 			if(label2.Text=="Running")
 			{
-				u.h.Stop();
+				reproductor.h.Stop();
 				// The label follows the stop, so the video disposed here is not stopped again.
-				label2.Text=u.h.State.ToString();
-				u.h.Dispose();
+				label2.Text=reproductor.h.State.ToString();
+				reproductor.h.Dispose();
 			}
 			try
 			{
@@ -852,64 +852,64 @@ namespace WindowsApplication34
 			if((tipo=="wav")||(tipo=="mp3")||(tipo=="wma")||(tipo=="ogg"))
 			{
 					//Da ejecucion al archivo de audio
-					if(u.x==null)
-					   u.x=new Audio(nombres[listBox1.SelectedIndex]);
+					if(reproductor.x==null)
+					   reproductor.x=new Audio(nombres[listBox1.SelectedIndex]);
 					else
 					{
 						// The previous Audio is disposed before a new one is built for the chosen
 						// path.
-						u.x.Dispose();
-						u.x=new Audio(nombres[listBox1.SelectedIndex]);
+						reproductor.x.Dispose();
+						reproductor.x=new Audio(nombres[listBox1.SelectedIndex]);
 					}
 					//Desanda el archivo para utilizar funciones del form1
 					//Cambia el nombre de la cancion
-					u.nombre=nombres[listBox1.SelectedIndex];
+					reproductor.nombre=nombres[listBox1.SelectedIndex];
 				    //Ejecuta el archivo
-					u.x.Play();
+					reproductor.x.Play();
 					//Desconecta la zona de vídeo
-					u.t.Dispose();
+					reproductor.t.Dispose();
 					//Cambia el valor de la barrita de tiempo
-					u.playlist=Convert.ToInt32((u.x.Duration));
+					reproductor.playlist=Convert.ToInt32((reproductor.x.Duration));
 					//Le cambia el estado
-					u.estado=1;
+					reproductor.estado=1;
 					//Correccion de mp3 info
-					u.mp3info=1;
+					reproductor.mp3info=1;
 					//Estado de playing
-					u.playing=1;
+					reproductor.playing=1;
 					// label1 and label2 keep the playback state text; the "Running" checks above
 					// use them to stop whatever played before.
-					label1.Text=u.x.State.ToString();
+					label1.Text=reproductor.x.State.ToString();
 				
 			}
 			//Ejecutable de video o si el usuario lo registra
 			if((tipo=="avi")||(tipo=="mpg")||(tipo=="epg")||(tipo=="wmv"))
 			{
 					//Desanda el audio
-					if(u.t!=null){u.t.Dispose();};
+					if(reproductor.t!=null){reproductor.t.Dispose();};
 				    //Da ejecucion Da ejecucion
-					if(u.h==null)
-					   u.h=new Video(nombres[listBox1.SelectedIndex]);
+					if(reproductor.h==null)
+					   reproductor.h=new Video(nombres[listBox1.SelectedIndex]);
 					else
 					{
-						u.h.Dispose();
-						u.h=new Video(nombres[listBox1.SelectedIndex]);
+						reproductor.h.Dispose();
+						reproductor.h=new Video(nombres[listBox1.SelectedIndex]);
 					}
 					//Desanda el archivo para utilizar funcioes en form1
 					//Cambia el key ejecutador
-					u.nombre=nombres[listBox1.SelectedIndex];
+					reproductor.nombre=nombres[listBox1.SelectedIndex];
 					//Cambia el form del video, le pasa el estado a playing y da ejecucion
-					u.t=new Form4();
+					reproductor.t=new Form4();
 					// The video is bound to the panel of a new Form4 before playing, so it draws
 					// inside that window.
-					u.h.Owner=u.t.panel1;
-					u.t.Show();
-					u.h.Play();
+					reproductor.h.Owner=reproductor.t.panel1;
+					reproductor.t.Show();
+					reproductor.h.Play();
 					//Cambia el scroll del scrolldemp3
-					u.playlist=Convert.ToInt32((u.h.Duration));
+					reproductor.playlist=Convert.ToInt32((reproductor.h.Duration));
 					//Cambia el estado del reproductor
-					u.estado=2;
-					u.playing=1;
-					label2.Text=u.h.State.ToString();
+					reproductor.estado=2;
+					reproductor.playing=1;
+					label2.Text=reproductor.h.State.ToString();
 
 			}
 		}
@@ -935,24 +935,24 @@ namespace WindowsApplication34
 			//Cambia el label3 por el contador de archivo de audio
 			if(estado==1)
 			{
-				label3.Text=u.x.CurrentPosition.ToString();
+				label3.Text=reproductor.x.CurrentPosition.ToString();
 			}
 			//Cambia el label3 por el cotador de archivo de video
 			if(estado==2)
-				label3.Text=u.h.CurrentPosition.ToString();
+				label3.Text=reproductor.h.CurrentPosition.ToString();
 			//Modo de repetición de playlist
 			Random randoms;
 			//Comprueba si se esta reproduciendo un mp3
-			if(u.estado==1)
+			if(reproductor.estado==1)
 			{
 				//Modo normal
 				if(modo==1)
 				{
 					//Comprueba si se acabo de ejecutar el mp3
-					if(u.x.CurrentPosition==u.x.Duration)
+					if(reproductor.x.CurrentPosition==reproductor.x.Duration)
 					{
 						//Desanda la canción
-						u.x.Stop();
+						reproductor.x.Stop();
 						//Si no se ejecuto el ultimo mp3 lo que hara el algoritmo es pasar al siguiente mp3
 						if(listBox1.SelectedIndex<listBox1.Items.Count-1)
 						{
@@ -972,10 +972,10 @@ namespace WindowsApplication34
 				{
 					randoms=new Random();
 					//Comprueba si se acabo de ejecutar el mp3
-					if(u.x.CurrentPosition==u.x.Duration)
+					if(reproductor.x.CurrentPosition==reproductor.x.Duration)
 					{
 						//Desanda la canción
-						u.x.Stop();
+						reproductor.x.Stop();
 						// Next(0, Count) can return any index, including the track that just
 						// ended.
 						listBox1.SelectedIndex=randoms.Next(0,listBox1.Items.Count);
@@ -984,13 +984,13 @@ namespace WindowsApplication34
 				}
 			}
 			//Comprueba si se esta reproduciendo un video
-			if(u.estado==2)
+			if(reproductor.estado==2)
 			{
 				//Comprueba si se termino de rpoducir el video en modo normal
-				if(modo==1 && u.h.CurrentPosition==u.h.Duration)
+				if(modo==1 && reproductor.h.CurrentPosition==reproductor.h.Duration)
 				{
 					//Desanda el video
-					u.h.Stop();
+					reproductor.h.Stop();
 					//Si no se ejecuto el ultimo video lo que hara el algoritmo es pasar al siguiente mp3
 					if(listBox1.SelectedIndex<listBox1.Items.Count-1)
 					{
@@ -1009,10 +1009,10 @@ namespace WindowsApplication34
 				{
 					randoms=new Random();
 					//Comprueba si se acabo de ejecutar el mp3
-					if(u.h.CurrentPosition==u.h.Duration)
+					if(reproductor.h.CurrentPosition==reproductor.h.Duration)
 					{
 						//Desanda la canción
-						u.h.Stop();
+						reproductor.h.Stop();
 						listBox1.SelectedIndex=randoms.Next(0,listBox1.Items.Count);
 						listBox1_DoubleClick(sender,e);
 					}
@@ -1061,7 +1061,7 @@ namespace WindowsApplication34
 				if(listBox1.SelectedIndex!=-1)
 				{
 					//Comprueba si la canción a eliminar esta siendo ejecutada
-					if(nombres[listBox1.SelectedIndex]==u.nombre)
+					if(nombres[listBox1.SelectedIndex]==reproductor.nombre)
 					{s=1;}
 					//Realiza el algoritmo de eliminación de canción
 					int g=0;
@@ -1102,14 +1102,14 @@ namespace WindowsApplication34
 		private void timer4_Tick(object sender, System.EventArgs e)
 		{
 			//Envia los datos desde el mp3 info
-			if(u.repcont==1)
+			if(reproductor.repcont==1)
 			{
 				// repcont is a one-shot handshake from the player: it is cleared first, the track
 				// is replayed, then playback seeks to the trackbar value in seconds.
-				u.repcont=0;
-				mp3info=u.trackBar1.Value;
+				reproductor.repcont=0;
+				mp3info=reproductor.trackBar1.Value;
 				listBox1_DoubleClick(sender,e);
-				u.x.CurrentPosition=Convert.ToDouble(mp3info);
+				reproductor.x.CurrentPosition=Convert.ToDouble(mp3info);
 			}
 		}
 		//Sistema de +folder

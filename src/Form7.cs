@@ -58,15 +58,15 @@ namespace WindowsApplication34
 			if(listBox1.SelectedIndex==-1)
 				return;
 			//Rutas como las arma el form2 para sus valores por defecto
-			string u=Application.StartupPath + "/Xymphonia skins/" + listBox1.SelectedItem + ".jpg";
-			string p=Application.StartupPath + "/Xymphonia skins/" + listBox1.SelectedItem + " general.jpg";
+			string imagenReproductor=Application.StartupPath + "/Xymphonia skins/" + listBox1.SelectedItem + ".jpg";
+			string fondoLista=Application.StartupPath + "/Xymphonia skins/" + listBox1.SelectedItem + " general.jpg";
 			//Cambia el fondo de la lista abierta
-			Application.OpenForms["Form2"].BackgroundImage=Image.FromFile(p);
+			Application.OpenForms["Form2"].BackgroundImage=Image.FromFile(fondoLista);
 			//Guarda el skin en settings.txt: lineas "0" y "1" nuevas, las demás (colores) como estaban
 			string[] lineas=System.IO.File.ReadAllLines(Application.StartupPath + "/settings.txt");
 			System.IO.StreamWriter sw=new System.IO.StreamWriter(Application.StartupPath + "/settings.txt");
-			sw.WriteLine("0" + u);
-			sw.WriteLine("1" + p);
+			sw.WriteLine("0" + imagenReproductor);
+			sw.WriteLine("1" + fondoLista);
 			foreach(string s in lineas)
 			{
 				if(!(s.StartsWith("0") || (s.StartsWith("1") && !s.StartsWith("10"))))

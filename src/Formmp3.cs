@@ -98,10 +98,10 @@ namespace WindowsApplication34
 		//Información del audio en reproducción cuando el reproductor la pide (mp3info 1)
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
-			Form1 u=(Form1)Application.OpenForms["Form1"];
-			if(u==null || u.mp3info!=1)
+			Form1 reproductor=(Form1)Application.OpenForms["Form1"];
+			if(reproductor==null || reproductor.mp3info!=1)
 				return;
-			u.mp3info=0;
+			reproductor.mp3info=0;
 			label1.Text="";
 			label2.Text="";
 			label3.Text="";
@@ -109,8 +109,8 @@ namespace WindowsApplication34
 			label5.Text="";
 			try
 			{
-				TagLib.File f=TagLib.File.Create(u.nombre);
-				label1.Text="File: " + u.nombre.Substring(u.nombre.LastIndexOfAny(new char[]{'\\','/'})+1);
+				TagLib.File f=TagLib.File.Create(reproductor.nombre);
+				label1.Text="File: " + reproductor.nombre.Substring(reproductor.nombre.LastIndexOfAny(new char[]{'\\','/'})+1);
 				label2.Text="Title: " + f.Tag.Title;
 				label3.Text="Artist: " + f.Tag.FirstPerformer;
 				label4.Text="Album: " + f.Tag.Album;

@@ -29,9 +29,9 @@ namespace WindowsApplication34.Tests
 			Abrir(a,Wav("otro.wav",1));
 			Assert.Equal(1,Lista.Items.Count);
 			Assert.Equal(0,Lista.SelectedIndex);
-			Assert.Equal(a,u.nombre);
-			Assert.Equal(1,u.estado);
-			Assert.Equal("Running",u.x.State.ToString());
+			Assert.Equal(a,reproductor.nombre);
+			Assert.Equal(1,reproductor.estado);
+			Assert.Equal("Running",reproductor.x.State.ToString());
 		}
 
 		[Fact]
@@ -65,23 +65,23 @@ namespace WindowsApplication34.Tests
 			Abrir("",Wav("a.wav",2),Avi("v.avi"));
 			Lista.SelectedIndex=0;
 			Evento(f2,"listBox1_DoubleClick");
-			Assert.Equal(1,u.estado);
-			Assert.Equal(2,u.playlist);
+			Assert.Equal(1,reproductor.estado);
+			Assert.Equal(2,reproductor.playlist);
 			Lista.SelectedIndex=1;
 			Evento(f2,"listBox1_KeyDown",new KeyEventArgs(Keys.Return));
-			Assert.Equal(2,u.estado);
-			Assert.Equal(1,u.playlist);
-			Assert.Same(u.t.panel1,u.h.Owner);
-			Assert.Equal("Running",u.h.State.ToString());
+			Assert.Equal(2,reproductor.estado);
+			Assert.Equal(1,reproductor.playlist);
+			Assert.Same(reproductor.t.panel1,reproductor.h.Owner);
+			Assert.Equal("Running",reproductor.h.State.ToString());
 			//Tras el video, dos pistas seguidas: el video ya liberado no se detiene otra vez
 			Lista.SelectedIndex=0;
 			Evento(f2,"listBox1_DoubleClick");
 			Evento(f2,"listBox1_DoubleClick");
-			Assert.Equal("Running",u.x.State.ToString());
+			Assert.Equal("Running",reproductor.x.State.ToString());
 			//Enter sin entrada seleccionada no toma el tipo de la anterior
 			Lista.SelectedIndex=-1;
 			Evento(f2,"listBox1_KeyDown",new KeyEventArgs(Keys.Return));
-			Assert.Equal(1,u.estado);
+			Assert.Equal(1,reproductor.estado);
 		}
 
 		[Fact]
@@ -136,15 +136,15 @@ namespace WindowsApplication34.Tests
 			Abrir("",a,b);
 			Lista.SelectedIndex=1;
 			Evento(f2,"listBox1_DoubleClick");
-			u.x.CurrentPosition=u.x.Duration;
+			reproductor.x.CurrentPosition=reproductor.x.Duration;
 			Evento(f2,"timer1_Tick");
 			Assert.Equal(0,Lista.SelectedIndex);
-			Assert.Equal(a,u.nombre);
+			Assert.Equal(a,reproductor.nombre);
 			Evento(f2,"button10_Click");
-			u.x.CurrentPosition=u.x.Duration;
+			reproductor.x.CurrentPosition=reproductor.x.Duration;
 			Evento(f2,"timer1_Tick");
-			Assert.Contains(u.nombre,new[]{a,b});
-			Assert.True(u.x.CurrentPosition<u.x.Duration);
+			Assert.Contains(reproductor.nombre,new[]{a,b});
+			Assert.True(reproductor.x.CurrentPosition<reproductor.x.Duration);
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace WindowsApplication34.Tests
 		protected static readonly string templist=Application.StartupPath + "/templist.txt";
 		readonly string settingsOriginal=File.ReadAllText(settings);
 		protected Form2 f2;
-		protected Form1 u;
+		protected Form1 reproductor;
 
 		public Reproductor()
 		{
@@ -34,7 +34,7 @@ namespace WindowsApplication34.Tests
 			f2=new Form2();
 			f2.archivo=archivo;
 			f2.Show();
-			u=(Form1)Campo(f2,"u");
+			reproductor=(Form1)Campo(f2,"reproductor");
 		}
 
 		protected static object Campo(object o, string nombre)

@@ -17,13 +17,13 @@ namespace WindowsApplication34.Tests
 			Abrir(a);
 			DataObject d=new DataObject(DataFormats.FileDrop,new[]{b});
 			Evento(f2,"listBox1_DragDrop",new DragEventArgs(d,0,0,0,DragDropEffects.All,DragDropEffects.All));
-			Evento(u,"button3_Click");
+			Evento(reproductor,"button3_Click");
 			Evento(f2,"timer2_Tick");
-			Assert.Equal(b,u.nombre);
-			Evento(u,"button1_Click");
+			Assert.Equal(b,reproductor.nombre);
+			Evento(reproductor,"button1_Click");
 			Evento(f2,"timer2_Tick");
-			Assert.Equal(a,u.nombre);
-			Assert.Equal("nada",u.lista);
+			Assert.Equal(a,reproductor.nombre);
+			Assert.Equal("nada",reproductor.lista);
 		}
 
 		[Fact]
@@ -33,26 +33,26 @@ namespace WindowsApplication34.Tests
 			Abrir("",a,Wav("b.wav",1),Wav("c.wav",1),Wav("d.wav",1),Wav("e.wav",1));
 			Lista.SelectedIndex=0;
 			Evento(f2,"listBox1_DoubleClick");
-			Evento(u,"button1_Click");
+			Evento(reproductor,"button1_Click");
 			Evento(f2,"timer2_Tick");
 			Lista.SelectedIndex=4;
 			Evento(f2,"timer2_Tick");
 			Assert.Equal(4,Lista.SelectedIndex);
-			Assert.Equal(a,u.nombre);
+			Assert.Equal(a,reproductor.nombre);
 		}
 
 		[Fact]
 		public void MoverLaBarraDeTiempoBuscaEnElAudio()
 		{
 			Abrir(Wav("a.wav",3));
-			Evento(u,"timer1_Tick");
-			Assert.Equal(3,u.trackBar1.Maximum);
-			u.trackBar1.Value=2;
-			Evento(u,"trackBar1_Scroll");
+			Evento(reproductor,"timer1_Tick");
+			Assert.Equal(3,reproductor.trackBar1.Maximum);
+			reproductor.trackBar1.Value=2;
+			Evento(reproductor,"trackBar1_Scroll");
 			Evento(f2,"timer4_Tick");
-			Assert.Equal(0,u.repcont);
-			Assert.InRange(u.x.CurrentPosition,2,2.5);
-			Assert.Equal("Running",u.x.State.ToString());
+			Assert.Equal(0,reproductor.repcont);
+			Assert.InRange(reproductor.x.CurrentPosition,2,2.5);
+			Assert.Equal("Running",reproductor.x.State.ToString());
 		}
 
 		[Fact]
@@ -60,13 +60,13 @@ namespace WindowsApplication34.Tests
 		{
 			Abrir("");
 			Evento(f2,"timer2_Tick");
-			Assert.Equal(u.Top+u.Height,f2.Top);
+			Assert.Equal(reproductor.Top+reproductor.Height,f2.Top);
 			Evento(f2,"button6_Click");
-			Assert.Equal(new[]{0,1},new[]{f2.docking,u.docking});
+			Assert.Equal(new[]{0,1},new[]{f2.docking,reproductor.docking});
 			f2.Location=new Point(300,400);
-			Evento(u,"timer1_Tick");
+			Evento(reproductor,"timer1_Tick");
 			Evento(f2,"timer2_Tick");
-			Assert.Equal(new Point(300,400-u.Height),u.Location);
+			Assert.Equal(new Point(300,400-reproductor.Height),reproductor.Location);
 			Assert.Equal(new Point(300,400),f2.Location);
 		}
 
@@ -74,15 +74,15 @@ namespace WindowsApplication34.Tests
 		public void PlayPausaPausaYReanuda()
 		{
 			Abrir(Wav("a.wav",2));
-			Evento(u,"button2_Click");
-			Assert.Equal("Paused",u.x.State.ToString());
-			Assert.Equal(0,u.playing);
-			double p=u.x.CurrentPosition;
+			Evento(reproductor,"button2_Click");
+			Assert.Equal("Paused",reproductor.x.State.ToString());
+			Assert.Equal(0,reproductor.playing);
+			double p=reproductor.x.CurrentPosition;
 			System.Threading.Thread.Sleep(50);
-			Assert.Equal(p,u.x.CurrentPosition);
-			Evento(u,"button2_Click");
-			Assert.Equal("Running",u.x.State.ToString());
-			Assert.Equal(1,u.playing);
+			Assert.Equal(p,reproductor.x.CurrentPosition);
+			Evento(reproductor,"button2_Click");
+			Assert.Equal("Running",reproductor.x.State.ToString());
+			Assert.Equal(1,reproductor.playing);
 		}
 
 		[Fact]
@@ -118,7 +118,7 @@ namespace WindowsApplication34.Tests
 			t.Dispose();
 			Abrir(a);
 			Evento(f2.fmp3,"timer1_Tick");
-			Assert.Equal(0,u.mp3info);
+			Assert.Equal(0,reproductor.mp3info);
 			Assert.Contains("Cancion de prueba",((Label)Campo(f2.fmp3,"label2")).Text);
 			Assert.Contains("0:01",((Label)Campo(f2.fmp3,"label5")).Text);
 		}
