@@ -14,11 +14,11 @@ namespace WindowsApplication34
 		//Contenedor de componentes del diseñador
 		private System.ComponentModel.IContainer components = null;
 		//Archivo de audio en reproducción
-		public Audio x;
+		public Audio audio;
 		//Archivo de video en reproducción
-		public Video h;
+		public Video video;
 		//Ventana de video
-		public Form4 t=new Form4();
+		public Form4 ventanaVideo=new Form4();
 		//Dirección del archivo en reproducción
 		public string nombre;
 		//Dirección de la canción seleccionada en la lista
@@ -26,7 +26,7 @@ namespace WindowsApplication34
 		//Orden de cambio de canción para la lista: "mas" siguiente, "menos" anterior, "nada"
 		public string lista="nada";
 		//Duración en segundos del archivo en reproducción, para la barrita de tiempo
-		public int playlist;
+		public int duracion;
 		//Estado del reproductor: 0 (Nada abierto), 1 (audio), 2 (video)
 		public int estado=0;
 		//mp3 info status
@@ -157,14 +157,14 @@ namespace WindowsApplication34
 		{
 			if(playing==1)
 			{
-				if(estado==1){x.Pause();}
-				if(estado==2){h.Pause();}
+				if(estado==1){audio.Pause();}
+				if(estado==2){video.Pause();}
 				playing=0;
 			}
 			else
 			{
-				if(estado==1){x.Play();}
-				if(estado==2){h.Play();}
+				if(estado==1){audio.Play();}
+				if(estado==2){video.Play();}
 				playing=1;
 			}
 		}
@@ -184,14 +184,14 @@ namespace WindowsApplication34
 		{
 			if(nombre!=null)
 				label1.Text=nombre.Substring(nombre.LastIndexOfAny(new char[]{'\\','/'})+1);
-			trackBar1.Maximum=playlist;
+			trackBar1.Maximum=duracion;
 			//Mientras la lista no atiende el cambio del usuario la barrita no se mueve
 			if(repcont==0)
 			{
 				if(estado==1)
-					trackBar1.Value=Math.Min((int)x.CurrentPosition,trackBar1.Maximum);
+					trackBar1.Value=Math.Min((int)audio.CurrentPosition,trackBar1.Maximum);
 				if(estado==2)
-					trackBar1.Value=Math.Min((int)h.CurrentPosition,trackBar1.Maximum);
+					trackBar1.Value=Math.Min((int)video.CurrentPosition,trackBar1.Maximum);
 			}
 			//Mientras docking es 1 el reproductor sigue a la lista y queda justo encima de ella
 			Form f2=Application.OpenForms["Form2"];

@@ -831,15 +831,15 @@ namespace WindowsApplication34
 			{
 				try
 				{
-				reproductor.x.Stop();
+				reproductor.audio.Stop();
 				}catch{}
 			}
 			if(label2.Text=="Running")
 			{
-				reproductor.h.Stop();
+				reproductor.video.Stop();
 				// The label follows the stop, so the video disposed here is not stopped again.
-				label2.Text=reproductor.h.State.ToString();
-				reproductor.h.Dispose();
+				label2.Text=reproductor.video.State.ToString();
+				reproductor.video.Dispose();
 			}
 			try
 			{
@@ -852,24 +852,24 @@ namespace WindowsApplication34
 			if((tipo=="wav")||(tipo=="mp3")||(tipo=="wma")||(tipo=="ogg"))
 			{
 					//Da ejecucion al archivo de audio
-					if(reproductor.x==null)
-					   reproductor.x=new Audio(nombres[listBox1.SelectedIndex]);
+					if(reproductor.audio==null)
+					   reproductor.audio=new Audio(nombres[listBox1.SelectedIndex]);
 					else
 					{
 						// The previous Audio is disposed before a new one is built for the chosen
 						// path.
-						reproductor.x.Dispose();
-						reproductor.x=new Audio(nombres[listBox1.SelectedIndex]);
+						reproductor.audio.Dispose();
+						reproductor.audio=new Audio(nombres[listBox1.SelectedIndex]);
 					}
 					//Desanda el archivo para utilizar funciones del form1
 					//Cambia el nombre de la cancion
 					reproductor.nombre=nombres[listBox1.SelectedIndex];
 				    //Ejecuta el archivo
-					reproductor.x.Play();
+					reproductor.audio.Play();
 					//Desconecta la zona de vídeo
-					reproductor.t.Dispose();
+					reproductor.ventanaVideo.Dispose();
 					//Cambia el valor de la barrita de tiempo
-					reproductor.playlist=Convert.ToInt32((reproductor.x.Duration));
+					reproductor.duracion=Convert.ToInt32((reproductor.audio.Duration));
 					//Le cambia el estado
 					reproductor.estado=1;
 					//Correccion de mp3 info
@@ -878,38 +878,38 @@ namespace WindowsApplication34
 					reproductor.playing=1;
 					// label1 and label2 keep the playback state text; the "Running" checks above
 					// use them to stop whatever played before.
-					label1.Text=reproductor.x.State.ToString();
+					label1.Text=reproductor.audio.State.ToString();
 				
 			}
 			//Ejecutable de video o si el usuario lo registra
 			if((tipo=="avi")||(tipo=="mpg")||(tipo=="epg")||(tipo=="wmv"))
 			{
 					//Desanda el audio
-					if(reproductor.t!=null){reproductor.t.Dispose();};
+					if(reproductor.ventanaVideo!=null){reproductor.ventanaVideo.Dispose();};
 				    //Da ejecucion Da ejecucion
-					if(reproductor.h==null)
-					   reproductor.h=new Video(nombres[listBox1.SelectedIndex]);
+					if(reproductor.video==null)
+					   reproductor.video=new Video(nombres[listBox1.SelectedIndex]);
 					else
 					{
-						reproductor.h.Dispose();
-						reproductor.h=new Video(nombres[listBox1.SelectedIndex]);
+						reproductor.video.Dispose();
+						reproductor.video=new Video(nombres[listBox1.SelectedIndex]);
 					}
 					//Desanda el archivo para utilizar funcioes en form1
 					//Cambia el key ejecutador
 					reproductor.nombre=nombres[listBox1.SelectedIndex];
 					//Cambia el form del video, le pasa el estado a playing y da ejecucion
-					reproductor.t=new Form4();
+					reproductor.ventanaVideo=new Form4();
 					// The video is bound to the panel of a new Form4 before playing, so it draws
 					// inside that window.
-					reproductor.h.Owner=reproductor.t.panel1;
-					reproductor.t.Show();
-					reproductor.h.Play();
+					reproductor.video.Owner=reproductor.ventanaVideo.panel1;
+					reproductor.ventanaVideo.Show();
+					reproductor.video.Play();
 					//Cambia el scroll del scrolldemp3
-					reproductor.playlist=Convert.ToInt32((reproductor.h.Duration));
+					reproductor.duracion=Convert.ToInt32((reproductor.video.Duration));
 					//Cambia el estado del reproductor
 					reproductor.estado=2;
 					reproductor.playing=1;
-					label2.Text=reproductor.h.State.ToString();
+					label2.Text=reproductor.video.State.ToString();
 
 			}
 		}
@@ -935,11 +935,11 @@ namespace WindowsApplication34
 			//Cambia el label3 por el contador de archivo de audio
 			if(estado==1)
 			{
-				label3.Text=reproductor.x.CurrentPosition.ToString();
+				label3.Text=reproductor.audio.CurrentPosition.ToString();
 			}
 			//Cambia el label3 por el cotador de archivo de video
 			if(estado==2)
-				label3.Text=reproductor.h.CurrentPosition.ToString();
+				label3.Text=reproductor.video.CurrentPosition.ToString();
 			//Modo de repetición de playlist
 			Random randoms;
 			//Comprueba si se esta reproduciendo un mp3
@@ -949,10 +949,10 @@ namespace WindowsApplication34
 				if(modo==1)
 				{
 					//Comprueba si se acabo de ejecutar el mp3
-					if(reproductor.x.CurrentPosition==reproductor.x.Duration)
+					if(reproductor.audio.CurrentPosition==reproductor.audio.Duration)
 					{
 						//Desanda la canción
-						reproductor.x.Stop();
+						reproductor.audio.Stop();
 						//Si no se ejecuto el ultimo mp3 lo que hara el algoritmo es pasar al siguiente mp3
 						if(listBox1.SelectedIndex<listBox1.Items.Count-1)
 						{
@@ -972,10 +972,10 @@ namespace WindowsApplication34
 				{
 					randoms=new Random();
 					//Comprueba si se acabo de ejecutar el mp3
-					if(reproductor.x.CurrentPosition==reproductor.x.Duration)
+					if(reproductor.audio.CurrentPosition==reproductor.audio.Duration)
 					{
 						//Desanda la canción
-						reproductor.x.Stop();
+						reproductor.audio.Stop();
 						// Next(0, Count) can return any index, including the track that just
 						// ended.
 						listBox1.SelectedIndex=randoms.Next(0,listBox1.Items.Count);
@@ -987,10 +987,10 @@ namespace WindowsApplication34
 			if(reproductor.estado==2)
 			{
 				//Comprueba si se termino de rpoducir el video en modo normal
-				if(modo==1 && reproductor.h.CurrentPosition==reproductor.h.Duration)
+				if(modo==1 && reproductor.video.CurrentPosition==reproductor.video.Duration)
 				{
 					//Desanda el video
-					reproductor.h.Stop();
+					reproductor.video.Stop();
 					//Si no se ejecuto el ultimo video lo que hara el algoritmo es pasar al siguiente mp3
 					if(listBox1.SelectedIndex<listBox1.Items.Count-1)
 					{
@@ -1009,10 +1009,10 @@ namespace WindowsApplication34
 				{
 					randoms=new Random();
 					//Comprueba si se acabo de ejecutar el mp3
-					if(reproductor.h.CurrentPosition==reproductor.h.Duration)
+					if(reproductor.video.CurrentPosition==reproductor.video.Duration)
 					{
 						//Desanda la canción
-						reproductor.h.Stop();
+						reproductor.video.Stop();
 						listBox1.SelectedIndex=randoms.Next(0,listBox1.Items.Count);
 						listBox1_DoubleClick(sender,e);
 					}
@@ -1109,7 +1109,7 @@ namespace WindowsApplication34
 				reproductor.repcont=0;
 				mp3info=reproductor.trackBar1.Value;
 				listBox1_DoubleClick(sender,e);
-				reproductor.x.CurrentPosition=Convert.ToDouble(mp3info);
+				reproductor.audio.CurrentPosition=Convert.ToDouble(mp3info);
 			}
 		}
 		//Sistema de +folder

@@ -31,7 +31,7 @@ namespace WindowsApplication34.Tests
 			Assert.Equal(0,Lista.SelectedIndex);
 			Assert.Equal(a,reproductor.nombre);
 			Assert.Equal(1,reproductor.estado);
-			Assert.Equal("Running",reproductor.x.State.ToString());
+			Assert.Equal("Running",reproductor.audio.State.ToString());
 		}
 
 		[Fact]
@@ -66,18 +66,18 @@ namespace WindowsApplication34.Tests
 			Lista.SelectedIndex=0;
 			Evento(f2,"listBox1_DoubleClick");
 			Assert.Equal(1,reproductor.estado);
-			Assert.Equal(2,reproductor.playlist);
+			Assert.Equal(2,reproductor.duracion);
 			Lista.SelectedIndex=1;
 			Evento(f2,"listBox1_KeyDown",new KeyEventArgs(Keys.Return));
 			Assert.Equal(2,reproductor.estado);
-			Assert.Equal(1,reproductor.playlist);
-			Assert.Same(reproductor.t.panel1,reproductor.h.Owner);
-			Assert.Equal("Running",reproductor.h.State.ToString());
+			Assert.Equal(1,reproductor.duracion);
+			Assert.Same(reproductor.ventanaVideo.panel1,reproductor.video.Owner);
+			Assert.Equal("Running",reproductor.video.State.ToString());
 			//Tras el video, dos pistas seguidas: el video ya liberado no se detiene otra vez
 			Lista.SelectedIndex=0;
 			Evento(f2,"listBox1_DoubleClick");
 			Evento(f2,"listBox1_DoubleClick");
-			Assert.Equal("Running",reproductor.x.State.ToString());
+			Assert.Equal("Running",reproductor.audio.State.ToString());
 			//Enter sin entrada seleccionada no toma el tipo de la anterior
 			Lista.SelectedIndex=-1;
 			Evento(f2,"listBox1_KeyDown",new KeyEventArgs(Keys.Return));
@@ -136,15 +136,15 @@ namespace WindowsApplication34.Tests
 			Abrir("",a,b);
 			Lista.SelectedIndex=1;
 			Evento(f2,"listBox1_DoubleClick");
-			reproductor.x.CurrentPosition=reproductor.x.Duration;
+			reproductor.audio.CurrentPosition=reproductor.audio.Duration;
 			Evento(f2,"timer1_Tick");
 			Assert.Equal(0,Lista.SelectedIndex);
 			Assert.Equal(a,reproductor.nombre);
 			Evento(f2,"button10_Click");
-			reproductor.x.CurrentPosition=reproductor.x.Duration;
+			reproductor.audio.CurrentPosition=reproductor.audio.Duration;
 			Evento(f2,"timer1_Tick");
 			Assert.Contains(reproductor.nombre,new[]{a,b});
-			Assert.True(reproductor.x.CurrentPosition<reproductor.x.Duration);
+			Assert.True(reproductor.audio.CurrentPosition<reproductor.audio.Duration);
 		}
 	}
 }

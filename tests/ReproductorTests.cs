@@ -51,8 +51,8 @@ namespace WindowsApplication34.Tests
 			Evento(reproductor,"trackBar1_Scroll");
 			Evento(f2,"timer4_Tick");
 			Assert.Equal(0,reproductor.repcont);
-			Assert.InRange(reproductor.x.CurrentPosition,2,2.5);
-			Assert.Equal("Running",reproductor.x.State.ToString());
+			Assert.InRange(reproductor.audio.CurrentPosition,2,2.5);
+			Assert.Equal("Running",reproductor.audio.State.ToString());
 		}
 
 		[Fact]
@@ -75,13 +75,13 @@ namespace WindowsApplication34.Tests
 		{
 			Abrir(Wav("a.wav",2));
 			Evento(reproductor,"button2_Click");
-			Assert.Equal("Paused",reproductor.x.State.ToString());
+			Assert.Equal("Paused",reproductor.audio.State.ToString());
 			Assert.Equal(0,reproductor.playing);
-			double p=reproductor.x.CurrentPosition;
+			double p=reproductor.audio.CurrentPosition;
 			System.Threading.Thread.Sleep(50);
-			Assert.Equal(p,reproductor.x.CurrentPosition);
+			Assert.Equal(p,reproductor.audio.CurrentPosition);
 			Evento(reproductor,"button2_Click");
-			Assert.Equal("Running",reproductor.x.State.ToString());
+			Assert.Equal("Running",reproductor.audio.State.ToString());
 			Assert.Equal(1,reproductor.playing);
 		}
 
