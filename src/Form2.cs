@@ -869,7 +869,7 @@ namespace WindowsApplication34
 					//Desconecta la zona de vídeo
 					reproductor.ventanaVideo.Dispose();
 					//Cambia el valor de la barrita de tiempo
-					reproductor.duracion=Convert.ToInt32((reproductor.audio.Duration));
+					reproductor.duracion=Convert.ToInt32(reproductor.audio.Duration);
 					//Le cambia el estado
 					reproductor.estado=1;
 					//Correccion de mp3 info
@@ -885,7 +885,7 @@ namespace WindowsApplication34
 			if((tipo=="avi")||(tipo=="mpg")||(tipo=="epg")||(tipo=="wmv"))
 			{
 					//Desanda el audio
-					if(reproductor.ventanaVideo!=null){reproductor.ventanaVideo.Dispose();};
+					if(reproductor.ventanaVideo!=null){reproductor.ventanaVideo.Dispose();}
 				    //Da ejecucion Da ejecucion
 					if(reproductor.video==null)
 					   reproductor.video=new Video(nombres[listBox1.SelectedIndex]);
@@ -905,7 +905,7 @@ namespace WindowsApplication34
 					reproductor.ventanaVideo.Show();
 					reproductor.video.Play();
 					//Cambia el scroll del scrolldemp3
-					reproductor.duracion=Convert.ToInt32((reproductor.video.Duration));
+					reproductor.duracion=Convert.ToInt32(reproductor.video.Duration);
 					//Cambia el estado del reproductor
 					reproductor.estado=2;
 					reproductor.playing=1;
@@ -925,7 +925,7 @@ namespace WindowsApplication34
 			for(int f=0;f<open1.FileNames.Length;f++)
 			{
 				listBox1.Items.Add(open1.FileNames[f].Substring(open1.FileNames[f].LastIndexOf('\\')+1));
-				nombres[contador]=open1.FileNames[f].ToString();
+				nombres[contador]=open1.FileNames[f];
 				contador++;
 			}
 		}
@@ -1109,7 +1109,7 @@ namespace WindowsApplication34
 				reproductor.repcont=0;
 				mp3info=reproductor.trackBar1.Value;
 				listBox1_DoubleClick(sender,e);
-				reproductor.audio.CurrentPosition=Convert.ToDouble(mp3info);
+				reproductor.audio.CurrentPosition=mp3info;
 			}
 		}
 		//Sistema de +folder
